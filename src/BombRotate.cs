@@ -1,0 +1,56 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BombRotate : MonoBehaviour {
+
+	public float rotateSpeed=2;
+	public float originalX;
+	public float originalY;
+	private float wave;
+	public float waveSpeed=2;
+	public float waveMagnitude=20;
+	public float upMagnitude;
+	public float randomRange;
+	public GameObject explodeEffect;
+	public GameObject soundExploding;
+
+	void Start () 
+	{
+		originalX=transform.position.x;
+		originalY=transform.position.y;
+		// A random starting phase in [0, 20π) keeps the bombs from swaying in step.
+		wave=Random.Range(0,20*Mathf.PI)*1;
+		// The float overload returns any value in [0, 2], and that value scales the sway.
+		randomRange=Random.Range(0,2);
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		Rotate();
+	}
+
+	void Rotate()
+	{
+		/*To let the bombs rotate, find out how much it rotated, and modify it to how fast we want it to rotate*/
+		var count=transform.eulerAngles.y+rotateSpeed*Time.deltaTime*100*Random.Range(1,5);
+		Vector3 fruitRotate=transform.eulerAngles;
+		fruitRotate.y=count;
+		transform.eulerAngles=fruitRotate;
+	}
+
+	void OnTriggerEnter(Collider coll)
+	{
+		/*When this bomb triggers with the character, prepare to explode and destroy
+		 * object.*/
+		if(coll.gameObject.CompareTag("Silly"))
+		{
+			// The effect is spawned before Destroy so it outlives the bomb. The sound plays only
+			// while audio is on.
+			Instantiate(explodeEffect,transform.position,transform.rotation);
+			if(AudioControl.audioPause==0)
+				Instantiate(soundExploding,transform.position,transform.rotation);
+			Destroy(gameObject);
+		}
+	}
+}

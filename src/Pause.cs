@@ -1,0 +1,111 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Pause : MonoBehaviour
+{
+    public GameObject pauseGraphics;
+    [NonSerialized]
+    public static bool pauseStatus;
+    public GameObject soundClick;
+    public Texture pauseOn;
+    public Texture pauseOff;
+
+    public Pause()
+    {
+    }
+
+    static Pause()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    /// <summary>
+    /// Order matters. PauseCheck reads pauseStatus before PauseActivation flips it, so the first
+    /// tap pauses (timeScale 0) and the next tap resumes.
+    /// </summary>
+    public virtual void OnMouseDown()
+    {
+        PauseMenuLoad();
+        PauseCheck();
+        PauseActivation();
+        if (AudioControl.audioPause == 0)
+        {
+            Instantiate(soundClick, transform.position, transform.rotation);
+        }
+    }
+
+    public virtual void PauseActivation()
+    {
+        bool pauseStatus = true;
+        if (Pause.pauseStatus == pauseStatus)
+        {
+            Pause.pauseStatus = false;
+            renderer.material.mainTexture = pauseOn;
+        }
+        else
+        {
+            if (!Pause.pauseStatus)
+            {
+                Pause.pauseStatus = true;
+                renderer.material.mainTexture = pauseOff;
+            }
+        }
+    }
+
+    public virtual void PauseGame()
+    {
+        Time.timeScale = 0;
+    }
+
+    /// <summary>
+    /// Resuming moves the pause panel back to y 0.
+    /// </summary>
+    public virtual void UnPauseGame()
+    {
+        Time.timeScale = 1;
+        int num = 0;
+        Vector3 position = pauseGraphics.transform.position;
+        float num2;
+        position.y = num2 = num;
+        Vector3 vector2;
+        pauseGraphics.transform.position = vector2 = position;
+    }
+
+    /// <summary>
+    /// Places the pause panel 31.5 units above the player, e.g. player at y 1000 puts it at 1031.5.
+    /// </summary>
+    public virtual void PauseMenuLoad()
+    {
+        float num = Player.playerPosition + 31.5f;
+        Vector3 position = pauseGraphics.transform.position;
+        float num2;
+        position.y = num2 = num;
+        Vector3 vector2;
+        pauseGraphics.transform.position = vector2 = position;
+    }
+
+    public virtual void PauseCheck()
+    {
+        bool pauseStatus = true;
+        if (!Pause.pauseStatus)
+        {
+            PauseGame();
+            renderer.material.mainTexture = pauseOn;
+        }
+        else
+        {
+            if (Pause.pauseStatus == pauseStatus)
+            {
+                UnPauseGame();
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
