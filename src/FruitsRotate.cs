@@ -35,6 +35,7 @@ public class FruitsRotate : MonoBehaviour {
 		transform.eulerAngles=fruitRotate;
 
 		/*For side to side movement of the fruits*/
+		wave+=waveSpeed*Time.deltaTime;
 		float xPos= originalX + Mathf.Sin(wave)*waveMagnitude*.7f*randomRange;
 		Vector3 xPosition=transform.position;
 		xPosition.x=xPos;

@@ -61,6 +61,20 @@ public class PickupTests : Scene
     }
 
     [Fact]
+    public void FruitsSpinAndSway()
+    {
+        var fruit = new GameObject("fruit").AddComponent<FruitsRotate>();
+        Host.Frame(Step);
+        fruit.randomRange = 1;
+        Host.Frame(Step);
+        var first = fruit.transform.position.x;
+        var turned = fruit.transform.eulerAngles.y;
+        Host.Frame(Step);
+        Assert.NotEqual(first, fruit.transform.position.x);
+        Assert.True(fruit.transform.eulerAngles.y > turned);
+    }
+
+    [Fact]
     public void AFruitGoesOnceThePlayerIs300AboveAndAPopupAfterItsTime()
     {
         var fruit = new GameObject("fruit").AddComponent<FruitColliderA>();
