@@ -91,10 +91,9 @@ public class DeathTests : Scene
     {
         PlayerPrefs.SetInt("HighScore", 200);
         new GameObject("DeadScore").AddComponent<DeadScore>();
-        Host.Frame(Step);
         Score.totalScore = 250;
         Player.playerAlive = true;
-        Host.Frame(Step);
+        Frames(2);
         Assert.Equal(200, PlayerPrefs.GetInt("HighScore"));
 
         Score.totalScore = 150;
