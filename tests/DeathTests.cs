@@ -15,6 +15,8 @@ public class DeathTests : Scene
         panel.AddComponent<PlayerDeadGUI>().deadGraphics = panel;
         panel.AddComponent<EnableObjectDead>();
         var deadScore = panel.AddComponent<DeadScore>();
+        var highScore = new GameObject("HighScore").AddComponent<HighScoreDisplay>();
+        highScore.gameObject.AddComponent<EnableObject>();
         var runSound = new GameObject("RunSound");
         new GameObject("RunSoundControl").AddComponent<RunSoundPauseControl>().runSoundObject = runSound;
         Tagged("ObstaclesR", 34, 50);
@@ -22,7 +24,7 @@ public class DeathTests : Scene
         var camera = new GameObject("Main Camera").AddComponent<CameraScript>();
         camera.playerName = "Silly";
         Frames(2);
-        Assert.False(deadScore.enabled);
+        Assert.False(deadScore.enabled || highScore.enabled);
 
         for (int i = 0; i < 60 && Player.playerAlive; i++)
             Host.Frame(Step);
@@ -39,7 +41,7 @@ public class DeathTests : Scene
         Assert.False(score.active);
         Assert.False(runSound.active);
         Assert.Equal(cameraY, camera.transform.position.y);
-        Assert.Equal(Score.totalScore.ToString(), Assert.Single(GUI.drawn).text);
+        Assert.Equal(new[] { Score.totalScore.ToString(), Score.highScore.ToString() }, GUI.drawn.ConvertAll(d => d.text));
     }
 
     [Fact]
