@@ -51,8 +51,9 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Plays one frame of the given length: Start, Update, coroutines, triggers, OnGUI, then
-        /// what Destroy and LoadLevel asked for, and the frame's input is cleared.
+        /// Plays one frame of the given length: Start, Update, coroutines, triggers, OnGUI (a script
+        /// gets Update and OnGUI only once started), then what Destroy and LoadLevel asked for, and
+        /// the frame's input is cleared.
         /// </summary>
         public static void Frame(float seconds)
         {
@@ -64,7 +65,8 @@ namespace UnityEngine
                 if (started.Add(b))
                     Call(b, "Start", null);
             foreach (var b in Behaviours(objects))
-                Call(b, "Update", null);
+                if (started.Contains(b))
+                    Call(b, "Update", null);
             foreach (var r in routines.ToList())
                 if (r.frame < frame && r.at <= Time.time && r.owner.gameObject.active)
                 {
@@ -74,7 +76,8 @@ namespace UnityEngine
             Triggers();
             GUI.drawn.Clear();
             foreach (var b in Behaviours(Live()))
-                Call(b, "OnGUI", null);
+                if (started.Contains(b))
+                    Call(b, "OnGUI", null);
             EndFrame();
         }
 
