@@ -211,7 +211,8 @@ public class Player : MonoBehaviour
     }
 
     /// <summary>
-    /// Swaps between the two current choices. A wall matching neither choice stays unchanged.
+    /// Swaps between the two current choices. wall02 counts as the second choice too, so a run
+    /// that passes 7000 on it still moves on to wall01 and then wall03.
     /// </summary>
     public virtual void WallCheck()
     {
@@ -221,7 +222,7 @@ public class Player : MonoBehaviour
         }
         else
         {
-            if (wall == wallPlac02)
+            if ((wall == wallPlac02) || (wall == wall02))
             {
                 wall = wallPlac01;
             }

@@ -74,13 +74,15 @@ public class PlayerTests : Scene
     public void Wall03StandsInForWall02OnceTheScoreIsOver7000()
     {
         var player = NewPlayer();
-        Player.currentScore = 10600;
-        player.transform.position = new Vector3(34, 1201, 0);
-        Host.Frame(Step);
-        player.transform.position = new Vector3(34, 2401, 0);
-        Host.Frame(Step);
-        Assert.Single(Copies("wall01"));
-        Assert.Empty(Copies("wall02"));
-        Assert.Equal(3192, Assert.Single(Copies("wall03")).transform.position.y);
+        for (int n = 1; n <= 4; n++)
+        {
+            if (n == 2)
+                Player.currentScore = 10600;
+            player.transform.position = new Vector3(34, 1200 * n + 1, 0);
+            Host.Frame(Step);
+        }
+        Assert.Equal(2, Copies("wall01").Count);
+        Assert.Equal(3192, Assert.Single(Copies("wall02")).transform.position.y);
+        Assert.Equal(6384, Assert.Single(Copies("wall03")).transform.position.y);
     }
 }
