@@ -39,13 +39,13 @@ public class Score : MonoBehaviour
     }
 
     /// <summary>
-    /// The save is checked before highScore is raised below. Swapping these steps would make the
-    /// comparison always false.
+    /// highScore follows totalScore while the player is alive, so the save compares with the
+    /// saved best instead.
     /// </summary>
     public virtual void Scoring()
     {
         if (!Player.playerAlive
-            && totalScore > highScore)
+            && totalScore > PlayerPrefs.GetInt("HighScore"))
         {
             PlayerPrefs.SetInt("HighScore", totalScore);
         }

@@ -78,10 +78,12 @@ public class DeathTests : Scene
         Assert.Equal("100", GUI.drawn[1].text);
 
         Score.totalScore = 150;
+        Player.playerAlive = true;
+        Host.Frame(Step);
+        Assert.Equal("150", GUI.drawn[1].text);
         Player.playerAlive = false;
         Host.Frame(Step);
         Assert.Equal(150, PlayerPrefs.GetInt("HighScore"));
-        Assert.Equal("150", GUI.drawn[1].text);
 
         Tap(button);
         Assert.Equal(0, PlayerPrefs.GetInt("HighScore"));
