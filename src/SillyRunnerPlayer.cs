@@ -67,7 +67,9 @@ public class SillyRunnerPlayer : MonoBehaviour
 		PlayerRun ();
 		PlayerControl ();
 		WallPlacement ();
-		StartCoroutine (TouchControl ());
+		// Not started again during a jump, so no waiting jump is left to end a later one.
+		if (!sillyJump)
+			StartCoroutine (TouchControl ());
 	}
 
 	public virtual void  PlayerControl ()

@@ -41,6 +41,9 @@ public class RunnerTests : Scene
         Assert.Equal(1, runner.sillyPosition);
         Host.Frame(Step);
         Assert.Equal(-30, runner.transform.position.x);
+        Input.keysUp.Add("a");
+        Frames(3);
+        Assert.True(runner.sillyJump);
 
         Tagged("Obstacles", -30, runner.transform.position.y + 20);
         Frames(2);
