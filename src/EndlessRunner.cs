@@ -79,12 +79,9 @@ public class EndlessRunner : MonoBehaviour
 
     public virtual void PlayerRun()
     {
-        float num = trans.position.y + playerSpeed * Time.deltaTime;
         Vector3 position = trans.position;
-        float num2;
-        position.y = num2 = num;
-        Vector3 vector2;
-        trans.position = vector2 = position;
+        position.y = trans.position.y + playerSpeed * Time.deltaTime;
+        trans.position = position;
         // Adds one point per frame straight to the displayed score, with no 1.5 divisor.
         Score.totalScore++;
     }

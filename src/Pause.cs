@@ -67,12 +67,9 @@ public class Pause : MonoBehaviour
     public virtual void UnPauseGame()
     {
         Time.timeScale = 1;
-        int num = 0;
         Vector3 position = pauseGraphics.transform.position;
-        float num2;
-        position.y = num2 = num;
-        Vector3 vector2;
-        pauseGraphics.transform.position = vector2 = position;
+        position.y = 0;
+        pauseGraphics.transform.position = position;
     }
 
     /// <summary>
@@ -80,12 +77,9 @@ public class Pause : MonoBehaviour
     /// </summary>
     public virtual void PauseMenuLoad()
     {
-        float num = Player.playerPosition + 31.5f;
         Vector3 position = pauseGraphics.transform.position;
-        float num2;
-        position.y = num2 = num;
-        Vector3 vector2;
-        pauseGraphics.transform.position = vector2 = position;
+        position.y = Player.playerPosition + 31.5f;
+        pauseGraphics.transform.position = position;
     }
 
     public virtual void PauseCheck()

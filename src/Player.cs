@@ -155,28 +155,18 @@ public class Player : MonoBehaviour
         bool playerAlive = true;
         if ((Player.playerAlive == playerAlive) && (sillyJump == false))
         {
-            float rightValue;
-            Vector3 position;
-            float num2;
-            Vector3 vector3;
             if (sillyPosition == 0)
             {
-                rightValue = this.rightValue;
-                position = transform.position;
-                float num;
-                position.x = num = rightValue;
-                Vector3 vector1;
-                transform.position = vector1 = position;
+                Vector3 position = transform.position;
+                position.x = rightValue;
+                transform.position = position;
                 animation.CrossFade("SillyRunRight");
             }
             if (sillyPosition == 1)
             {
-                num2 = leftValue;
-                vector3 = transform.position;
-                float num3;
-                vector3.x = num3 = num2;
-                Vector3 vector2;
-                transform.position = vector2 = vector3;
+                Vector3 position = transform.position;
+                position.x = leftValue;
+                transform.position = position;
                 animation.CrossFade("SillyRunLeft");
             }
         }
@@ -239,17 +229,11 @@ public class Player : MonoBehaviour
         if ((Player.playerAlive == playerAlive)
             && (Pause.pauseStatus == false))
         {
-            float num;
-            num = 0f;
-            float num2 = trans.position.y + playerSpeed * Time.deltaTime;
             Vector3 position = trans.position;
-            float num3;
-            position.y = num3 = num2;
-            Vector3 vector2;
-            trans.position = vector2 = position;
+            position.y = trans.position.y + playerSpeed * Time.deltaTime;
+            trans.position = position;
             currentScore++;
-            num = currentScore / 1.5f;
-            Score.totalScore = (int)num;
+            Score.totalScore = (int)(currentScore / 1.5f);
         }
     }
 

@@ -34,12 +34,9 @@ public class PlayerDeadGUI : MonoBehaviour
         bool dead = true;
         if (this.dead == dead)
         {
-            int num = 0;
             Vector3 position = deadGraphics.transform.position;
-            float num2;
-            position.y = num2 = num;
-            Vector3 vector2;
-            deadGraphics.transform.position = vector2 = position;
+            position.y = 0;
+            deadGraphics.transform.position = position;
             Disable();
         }
     }
