@@ -13,9 +13,8 @@ public class BGSound : MonoBehaviour {
 
 	void Update () 
 	{
-		bool gameEnd=true;
-		// gameEnd holds true, so this object is destroyed while Player.playerAlive is true.
-		if(Player.playerAlive==gameEnd)
+		// This object is destroyed while Player.playerAlive is true.
+		if(Player.playerAlive)
 			Destroy(gameObject);
 	}
 }

@@ -26,8 +26,7 @@ public class BackgroundAnimation : MonoBehaviour {
 		/*Animate the background downwards only if the game has not yet started/while playing
 		 * and also check if the value of Player.bgValue is still the same to make sure the
 		 * background is not following the player*/
-		bool gameEnd=true;
-		if(Player.playerAlive==gameEnd && Player.bgValue==previousValue)
+		if(Player.playerAlive && Player.bgValue==previousValue)
 		{
 			// Scrolls down bgSpeed units per second whatever the frame rate.
 			float yValue=trans.position.y-bgSpeed*Time.deltaTime;

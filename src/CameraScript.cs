@@ -17,10 +17,9 @@ public class CameraScript : MonoBehaviour {
 
 	void Update()
 	{
-		bool gameStart=true;
 		// The camera follows only while the player is alive and was found by name at Start.
 		// Otherwise it stays where it is.
-		if(Player.playerAlive==gameStart && playerObj)
+		if(Player.playerAlive && playerObj)
 		{
 			// Keeps the camera heightDist units above the player.
 			float currentY=playerObj.transform.position.y+heightDist;

@@ -29,9 +29,8 @@ public class FruitSpawn : MonoBehaviour {
 		/*Spawn fruit at different locations and different fruit to prevent pattern
 		 * and monotomy for the player. Spawn value, in case Update called 2 or more
 		 * time, fruit will spawn 2-3 times. 1 Time only.*/
-		bool gameStart=true;
 		// spawnValue is cleared after the first spawn, so each spawner makes exactly one fruit.
-		if(spawnValue==gameStart)
+		if(spawnValue)
 		{
 			if(spawnRange==1)
 			{

@@ -26,8 +26,7 @@ public class JumpInstantiate : MonoBehaviour
 
     public virtual void Jump()
     {
-        bool sillyJump = true;
-        if (Player.playerAlive == sillyJump && Player.sillyJump == sillyJump)
+        if (Player.playerAlive && Player.sillyJump)
         {
             jumpStat = 1;
             if ((AudioControl.audioPause == 0) && (jumpStat == 1))

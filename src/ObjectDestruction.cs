@@ -21,8 +21,7 @@ public class ObjectDestruction : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider coll)
     {
-        bool playerPower = true;
-        if ((Player.playerPower == playerPower)
+        if (Player.playerPower
             && coll.gameObject.CompareTag("Silly"))
         {
             Destroy(gameObject);

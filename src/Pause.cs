@@ -40,8 +40,7 @@ public class Pause : MonoBehaviour
 
     public virtual void PauseActivation()
     {
-        bool pauseStatus = true;
-        if (Pause.pauseStatus == pauseStatus)
+        if (Pause.pauseStatus)
         {
             Pause.pauseStatus = false;
             renderer.material.mainTexture = pauseOn;
@@ -84,7 +83,6 @@ public class Pause : MonoBehaviour
 
     public virtual void PauseCheck()
     {
-        bool pauseStatus = true;
         if (!Pause.pauseStatus)
         {
             PauseGame();
@@ -92,7 +90,7 @@ public class Pause : MonoBehaviour
         }
         else
         {
-            if (Pause.pauseStatus == pauseStatus)
+            if (Pause.pauseStatus)
             {
                 UnPauseGame();
             }

@@ -152,8 +152,7 @@ public class Player : MonoBehaviour
     /// </summary>
     public virtual void PlayerControl()
     {
-        bool playerAlive = true;
-        if ((Player.playerAlive == playerAlive) && (sillyJump == false))
+        if (Player.playerAlive && (sillyJump == false))
         {
             if (sillyPosition == 0)
             {
@@ -225,8 +224,7 @@ public class Player : MonoBehaviour
     /// </summary>
     public virtual void PlayerRun()
     {
-        bool playerAlive = true;
-        if ((Player.playerAlive == playerAlive)
+        if (Player.playerAlive
             && (Pause.pauseStatus == false))
         {
             Vector3 position = trans.position;
@@ -250,7 +248,6 @@ public class Player : MonoBehaviour
     /// </summary>
     public virtual IEnumerator TouchControl()
     {
-        bool num = true;
         if (Input.GetKeyUp("a"))
         {
             isTouch = true;
@@ -262,11 +259,11 @@ public class Player : MonoBehaviour
                 isTouch = true;
             }
         }
-        if (isTouch == num)
+        if (isTouch)
         {
             // Stops PlayerControl from snapping x back to the wall while the flip is moving it.
             sillyJump = true;
-            if ((sillyPosition == 0) && (Player.playerAlive == num))
+            if ((sillyPosition == 0) && Player.playerAlive)
             {
                 animation.CrossFade("SillyFlipRight");
                 animation["SillyFlipRight"].speed = 1;
@@ -280,7 +277,7 @@ public class Player : MonoBehaviour
             else
             {
                 if ((sillyPosition == 1)
-                    && (Player.playerAlive == num))
+                    && Player.playerAlive)
                 {
                     animation.CrossFade("SillyFlipLeft");
                     animation["SillyFlipLeft"].speed = 1;

@@ -31,8 +31,7 @@ public class PlayerDeadGUI : MonoBehaviour
     /// </summary>
     public virtual void DeadLoad()
     {
-        bool dead = true;
-        if (this.dead == dead)
+        if (dead)
         {
             Vector3 position = deadGraphics.transform.position;
             position.y = 0;

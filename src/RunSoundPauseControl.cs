@@ -20,8 +20,7 @@ public class RunSoundPauseControl : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool playerAlive = true;
-        if (Player.playerAlive == playerAlive)
+        if (Player.playerAlive)
         {
             if (!Pause.pauseStatus)
             {
@@ -29,7 +28,7 @@ public class RunSoundPauseControl : MonoBehaviour
             }
             else
             {
-                if (Pause.pauseStatus == playerAlive)
+                if (Pause.pauseStatus)
                 {
                     runSoundObject.active = false;
                 }
