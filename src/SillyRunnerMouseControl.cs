@@ -118,17 +118,17 @@ public class SillyRunnerMouseControl : MonoBehaviour
 	{
 		if (playerAlive == true)
 		{
-			var _position = trans.position;
-			_position.y = trans.position.y + playerSpeed * Time.deltaTime;
-			trans.position = _position;
+			var position = trans.position;
+			position.y = trans.position.y + playerSpeed * Time.deltaTime;
+			trans.position = position;
 			Score.totalScore++;
 		}
 		// A dead player is centred horizontally every frame.
 		if (!(playerAlive))
 		{
-			var _position2 = trans.position;
-			_position2.x = 0;
-			trans.position = _position2;
+			var position = trans.position;
+			position.x = 0;
+			trans.position = position;
 		}
 	}
 
@@ -143,18 +143,18 @@ public class SillyRunnerMouseControl : MonoBehaviour
 		{
 			if (sillyPosition == 0)
 			{
-				var _position = trans.position;
-				_position.x = trans.position.x + jumpSpeed * Time.deltaTime;
-				trans.position = _position;
+				var position = trans.position;
+				position.x = trans.position.x + jumpSpeed * Time.deltaTime;
+				trans.position = position;
 				sillyPosition = 1;
 				playerStatus = 0;
 				Debug.Log ("JumpRight");
 			}
 			else if (sillyPosition == 1)
 			{
-				var _position2 = trans.position;
-				_position2.x = trans.position.x - jumpSpeed * Time.deltaTime;
-				trans.position = _position2;
+				var position = trans.position;
+				position.x = trans.position.x - jumpSpeed * Time.deltaTime;
+				trans.position = position;
 				sillyPosition = 0;
 				playerStatus = 0;
 				Debug.Log ("JumpRight");

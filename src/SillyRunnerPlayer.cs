@@ -80,16 +80,16 @@ public class SillyRunnerPlayer : MonoBehaviour
 		{
 			if (sillyPosition == 0)
 			{
-				var _position = transform.position;
-				_position.x = rightValue;
-				transform.position = _position;
+				var position = transform.position;
+				position.x = rightValue;
+				transform.position = position;
 				animation.CrossFade ("SillyRunRight");
 			}
 			if (sillyPosition == 1)
 			{
-				var _position2 = transform.position;
-				_position2.x = leftValue;
-				transform.position = _position2;
+				var position = transform.position;
+				position.x = leftValue;
+				transform.position = position;
 				animation.CrossFade ("SillyRunLeft");
 			}
 		}
@@ -128,9 +128,9 @@ public class SillyRunnerPlayer : MonoBehaviour
 	{
 		if (playerAlive == true)
 		{
-			var _position = trans.position;
-			_position.y = trans.position.y + playerSpeed * Time.deltaTime;
-			trans.position = _position;
+			var position = trans.position;
+			position.y = trans.position.y + playerSpeed * Time.deltaTime;
+			trans.position = position;
 			// Score rises by one per frame, not per distance.
 			Score.totalScore++;
 		}
