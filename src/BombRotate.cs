@@ -18,9 +18,8 @@ public class BombRotate : MonoBehaviour {
 	{
 		originalX=transform.position.x;
 		originalY=transform.position.y;
-		// A random starting phase in [0, 20π) keeps the bombs from swaying in step.
+		// Set as in FruitsRotate, but a bomb only spins: wave and randomRange are never read.
 		wave=Random.Range(0,20*Mathf.PI)*1;
-		// The float overload returns any value in [0, 2], and that value scales the sway.
 		randomRange=Random.Range(0,2);
 	}
 	
@@ -34,9 +33,9 @@ public class BombRotate : MonoBehaviour {
 	{
 		/*To let the bombs rotate, find out how much it rotated, and modify it to how fast we want it to rotate*/
 		var count=transform.eulerAngles.y+rotateSpeed*Time.deltaTime*100*Random.Range(1,5);
-		Vector3 fruitRotate=transform.eulerAngles;
-		fruitRotate.y=count;
-		transform.eulerAngles=fruitRotate;
+		Vector3 bombRotate=transform.eulerAngles;
+		bombRotate.y=count;
+		transform.eulerAngles=bombRotate;
 	}
 
 	void OnTriggerEnter(Collider coll)
