@@ -6,7 +6,7 @@ using UnityEngine;
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from an empty scene on a 480 x 800 screen and builds the objects its job needs,
+/// Each test starts from an empty scene on a 480 x 800 screen and builds the objects its scripts need,
 /// as the game's scenes hold them.
 /// </summary>
 public abstract class Scene
